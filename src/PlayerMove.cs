@@ -40,12 +40,12 @@ public class PlayerMove : MonoBehaviour {
 			PlayerStart = false;
 			DropMotion.dead = false;
 			droppingWater = false;
-			// Undoes the freeze left by pause or game over.
-			Time.timeScale = 1;
 		} else if (Application.loadedLevelName.Equals ("Menu")) {
 			MenuToLoadLevel = false;
 			reachedGoal = false;
 		}
+		// Undoes the freeze left by pause or game over.
+		Time.timeScale = 1;
 		// Gravity is global and TimeBasedStart raises it, so each scene sets it back.
 		Physics2D.gravity = new Vector2 (0, -9f);
 	}
