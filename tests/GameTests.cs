@@ -37,6 +37,14 @@ public class GameTests {
 		Player.Dropper2.GetComponent<DropperTracking> ().setThreshold (-1, -1);
 	}
 
+	// A touch held on the right or left half of the screen, then let go.
+	static void Hold (bool right, float seconds) {
+		Player.forward = right;
+		Player.backwards = !right;
+		Host.Wait (seconds);
+		Player.forward = Player.backwards = false;
+	}
+
 	[Fact]
 	public void MenuLayoutFollowsItsComments () {
 		Screen.width = 1000;
@@ -131,25 +139,19 @@ public class GameTests {
 	public void TouchesMoveThePlayerWhoBouncesOffWallsAndSlides () {
 		Host.LoadLevel ("Main");
 		StopDroppers ();
-		Player.forward = true;
-		Host.Wait (1);
+		Hold (true, 1);
 		Assert.True (Player.transform.position.x > 2);
 		// Without the bounce the player would run through the right wall.
-		Host.Wait (3);
+		Hold (true, 3);
 		Assert.True (Player.transform.position.x < 5f * 1080 / 1920);
-		Player.forward = false;
-		Player.backwards = true;
-		Host.Wait (1.5f);
-		Player.backwards = false;
+		Hold (false, 1.5f);
 		// Without sliding the reset speed stops the player within a second.
 		Host.Wait (1);
 		float stopped = Player.transform.position.x;
 		Host.Wait (1);
 		Assert.Equal (stopped, Player.transform.position.x, 0.1);
 		Player.slidingPhysics = true;
-		Player.forward = true;
-		Host.Wait (0.5f);
-		Player.forward = false;
+		Hold (true, 0.5f);
 		Host.Wait (0.5f);
 		float sliding = Player.transform.position.x;
 		Host.Wait (0.5f);
@@ -173,11 +175,8 @@ public class GameTests {
 	[Fact]
 	public void AMovingPlayerDodgesDrops () {
 		Host.LoadLevel ("Main");
-		for (int i = 0; i < 6; i++) {
-			Player.forward = i % 2 == 0;
-			Player.backwards = i % 2 == 1;
-			Host.Wait (2);
-		}
+		for (int i = 0; i < 6; i++)
+			Hold (i % 2 == 0, 2);
 		Assert.True (Scoring.score > 5);
 		Assert.StartsWith ("Score: " + Scoring.score + "\n", Host.Find<ScoreText> ().GetComponent<Text> ().text);
 	}
