@@ -168,8 +168,9 @@ public class PlayerMove : MonoBehaviour {
 	void CheckExit()
 	{
 		// GetKey is true for as long as the key is held, so pausing repeats every frame while it
-		// is down.
-		if (Application.loadedLevelName.Equals("Main") && Input.GetKey(KeyCode.Escape))
+		// is down. Only where the Pause button is drawn: in the start delay or under the curtain no
+		// Resume is drawn and the frozen timers would never run out.
+		if (Application.loadedLevelName.Equals("Main") && PlayerStart && !DropMotion.dead && Input.GetKey(KeyCode.Escape))
 		{
 					Time.timeScale = 0;
 					PauseButton.pauseScreen = "Pause";

@@ -184,7 +184,12 @@ public class GameTests {
 	[Fact]
 	public void PauseResumeAndQuitToAPlayableMenu () {
 		Host.LoadLevel ("Main");
+		// Escape in the start delay, where no Resume is drawn, used to freeze the game for good.
+		Host.keys.Add (KeyCode.Escape);
+		Host.Step (0.02f);
+		Host.keys.Clear ();
 		Host.Wait (2.1f);
+		Assert.True (PlayerMove.PlayerStart);
 		Program.Click ("Pause");
 		Assert.Equal ("Pause", PauseButton.pauseScreen);
 		Assert.Equal (0, Time.timeScale);
@@ -211,7 +216,11 @@ public class GameTests {
 		Host.Wait (2.1f);
 		Scoring.score = 4;
 		WaitUntilDead ();
-		Host.Wait (0.86f);
+		// Nor may Escape stop the falling curtain.
+		Host.keys.Add (KeyCode.Escape);
+		Host.Step (0.02f);
+		Host.keys.Clear ();
+		Host.Wait (0.84f);
 		Assert.Equal ("Game", PauseButton.pauseScreen);
 		Host.Wait (0.1f);
 		Assert.Equal ("GameOver", PauseButton.pauseScreen);
