@@ -45,6 +45,13 @@ public class GameTests {
 		Player.forward = Player.backwards = false;
 	}
 
+	// Escape held for one frame.
+	static void PressEscape () {
+		Host.keys.Add (KeyCode.Escape);
+		Host.Step (0.02f);
+		Host.keys.Clear ();
+	}
+
 	[Fact]
 	public void MenuLayoutFollowsItsComments () {
 		Screen.width = 1000;
@@ -89,9 +96,7 @@ public class GameTests {
 		Assert.True (Player.reachedGoal);
 		Assert.True (Player.transform.position.x > 5f * 1080 / 1920);
 		Assert.False (Host.quit);
-		Host.keys.Add (KeyCode.Escape);
-		Host.Step (0.02f);
-		Host.keys.Clear ();
+		PressEscape ();
 		Assert.True (Host.quit);
 	}
 
@@ -185,9 +190,7 @@ public class GameTests {
 	public void PauseResumeAndQuitToAPlayableMenu () {
 		Host.LoadLevel ("Main");
 		// Escape in the start delay, where no Resume is drawn, used to freeze the game for good.
-		Host.keys.Add (KeyCode.Escape);
-		Host.Step (0.02f);
-		Host.keys.Clear ();
+		PressEscape ();
 		Host.Wait (2.1f);
 		Assert.True (PlayerMove.PlayerStart);
 		Program.Click ("Pause");
@@ -198,9 +201,7 @@ public class GameTests {
 		Assert.Equal (time, Scoring.time);
 		Program.Click ("Resume");
 		Assert.Equal (1, Time.timeScale);
-		Host.keys.Add (KeyCode.Escape);
-		Host.Step (0.02f);
-		Host.keys.Clear ();
+		PressEscape ();
 		Assert.Equal ("Pause", PauseButton.pauseScreen);
 		Program.Click ("Quit");
 		Assert.Equal ("Menu", Application.loadedLevelName);
@@ -217,9 +218,7 @@ public class GameTests {
 		Scoring.score = 4;
 		WaitUntilDead ();
 		// Nor may Escape stop the falling curtain.
-		Host.keys.Add (KeyCode.Escape);
-		Host.Step (0.02f);
-		Host.keys.Clear ();
+		PressEscape ();
 		Host.Wait (0.84f);
 		Assert.Equal ("Game", PauseButton.pauseScreen);
 		Host.Wait (0.1f);
