@@ -11,25 +11,25 @@ public class PauseButton : MonoBehaviour {
 	public static string pauseScreen;
 	private Rect menuButtonNormalized;
 	public Rect resumeButton;
-	private Rect menuAreaNormalized1;
+	private Rect resumeButtonNormalized;
 	public Rect quitButton;
-	private Rect menuAreaNormalized2;
+	private Rect quitButtonNormalized;
 	public Rect gaugeBar;
 	private Rect gaugeMarker;
 	private Rect endCurtain = new Rect(0.5f, 0, 1f, 1f);
 	public float curtainTime = 0.75f;
-	private Rect menuAreaNormalized3, menuAreaNormalized4, menuAreaNormalized5, menuAreaNormalized6, menuAreaNormalized7;
+	private Rect gaugeBarNormalized, gaugeMarkerNormalized, endCurtainNormalized, timeTextNormalized, scoreTextNormalized;
 	public Texture2D barTexture, markerTexture, defaultBackground;
 	private float saturationLevel;
 	private Rect timeText = new Rect(0.05f, 0.75f, 0.4f, 0.2f);
 	private Rect scoreText = new Rect(0.95f, 0.75f, 0.4f, 0.2f);
 	public static bool curtainDone;
-	private float timer2;
+	private float curtainTimer;
 
 	// Use this for initialization
 	void Start () {
 		curtainDone = false;
-		timer2 = 0f;
+		curtainTimer = 0f;
 		saturationLevel = 0f;
 		pauseScreen = "Game";
 		
@@ -38,24 +38,24 @@ public class PauseButton : MonoBehaviour {
 		// 225, 200 by 50.
 		menuButtonNormalized = new Rect ((menuButton.x - menuButton.width * 0.5f) * Screen.width, (menuButton.y - menuButton.height * 0.5f) * Screen.height, menuButton.width * Screen.width, menuButton.height * Screen.height);
 		
-		menuAreaNormalized1 = new Rect ((resumeButton.x - resumeButton.width * 0.5f) * Screen.width, (resumeButton.y - resumeButton.height * 0.5f) * Screen.height, resumeButton.width * Screen.width, resumeButton.height * Screen.height);
+		resumeButtonNormalized = new Rect ((resumeButton.x - resumeButton.width * 0.5f) * Screen.width, (resumeButton.y - resumeButton.height * 0.5f) * Screen.height, resumeButton.width * Screen.width, resumeButton.height * Screen.height);
 		
 		// Still in fractions: 1.5 times the bar width and 1/16 of the bar height.
 		gaugeMarker = new Rect (0, 0, gaugeBar.width*1.5f, gaugeBar.height/16);
 		
-		menuAreaNormalized2 = new Rect ((quitButton.x - quitButton.width * 0.5f) * Screen.width, (quitButton.y - quitButton.height * 0.5f) * Screen.height, quitButton.width * Screen.width, quitButton.height * Screen.height);
+		quitButtonNormalized = new Rect ((quitButton.x - quitButton.width * 0.5f) * Screen.width, (quitButton.y - quitButton.height * 0.5f) * Screen.height, quitButton.width * Screen.width, quitButton.height * Screen.height);
 		
-		menuAreaNormalized3 = new Rect ((gaugeBar.x - gaugeBar.width * 0.5f) * Screen.width, (gaugeBar.y - gaugeBar.height * 0.5f) * Screen.height, gaugeBar.width * Screen.width, gaugeBar.height * Screen.height);
+		gaugeBarNormalized = new Rect ((gaugeBar.x - gaugeBar.width * 0.5f) * Screen.width, (gaugeBar.y - gaugeBar.height * 0.5f) * Screen.height, gaugeBar.width * Screen.width, gaugeBar.height * Screen.height);
 		
-		menuAreaNormalized4 = new Rect ((gaugeBar.x - gaugeMarker.width * 0.5f) * Screen.width, (gaugeBar.y + gaugeBar.height * 0.5f - gaugeMarker.height) * Screen.height, gaugeMarker.width * Screen.width, gaugeMarker.height * Screen.height);
+		gaugeMarkerNormalized = new Rect ((gaugeBar.x - gaugeMarker.width * 0.5f) * Screen.width, (gaugeBar.y + gaugeBar.height * 0.5f - gaugeMarker.height) * Screen.height, gaugeMarker.width * Screen.width, gaugeMarker.height * Screen.height);
 		
 		// Starts one full screen height above the top, out of view.
-		menuAreaNormalized5 = new Rect ((endCurtain.x - endCurtain.width * 0.5f) * Screen.width, (endCurtain.y - endCurtain.height) * Screen.height, endCurtain.width * Screen.width, endCurtain.height * Screen.height);
+		endCurtainNormalized = new Rect ((endCurtain.x - endCurtain.width * 0.5f) * Screen.width, (endCurtain.y - endCurtain.height) * Screen.height, endCurtain.width * Screen.width, endCurtain.height * Screen.height);
 		
 		// The time box starts at its x, while the score box ends at its x.
-		menuAreaNormalized6 = new Rect (timeText.x * Screen.width, (timeText.y - timeText.height * 0.5f) * Screen.height, timeText.width * Screen.width, timeText.height * Screen.height);
+		timeTextNormalized = new Rect (timeText.x * Screen.width, (timeText.y - timeText.height * 0.5f) * Screen.height, timeText.width * Screen.width, timeText.height * Screen.height);
 		
-		menuAreaNormalized7 = new Rect ((scoreText.x - scoreText.width) * Screen.width, (scoreText.y - scoreText.height * 0.5f) * Screen.height, scoreText.width * Screen.width, scoreText.height * Screen.height);
+		scoreTextNormalized = new Rect ((scoreText.x - scoreText.width) * Screen.width, (scoreText.y - scoreText.height * 0.5f) * Screen.height, scoreText.width * Screen.width, scoreText.height * Screen.height);
 		
 	}
 	
@@ -73,26 +73,26 @@ public class PauseButton : MonoBehaviour {
 			saturationLevel = 15f;
 		}
 		
-		menuAreaNormalized4 = new Rect ((gaugeBar.x - gaugeMarker.width * 0.5f) * Screen.width, (gaugeBar.y + gaugeBar.height * 0.5f - gaugeMarker.height - saturationLevel / 16f * gaugeBar.height) * Screen.height, gaugeMarker.width * Screen.width, gaugeMarker.height * Screen.height);
+		gaugeMarkerNormalized = new Rect ((gaugeBar.x - gaugeMarker.width * 0.5f) * Screen.width, (gaugeBar.y + gaugeBar.height * 0.5f - gaugeMarker.height - saturationLevel / 16f * gaugeBar.height) * Screen.height, gaugeMarker.width * Screen.width, gaugeMarker.height * Screen.height);
 		if (DropMotion.dead) {
 			// The curtain slides down over curtainTime, holds until 1.2 times that, then sets
 			// curtainDone. With 0.75 it lands at 0.75 s and finishes at 0.9 s.
-			if(timer2 < curtainTime){
-				menuAreaNormalized5 = new Rect((endCurtain.x-endCurtain.width*0.5f)* Screen.width, (timer2/curtainTime-1) * Screen.height, endCurtain.width * Screen.width, endCurtain.height * Screen.height);
-			} else if(timer2 > curtainTime*1.2f){
+			if(curtainTimer < curtainTime){
+				endCurtainNormalized = new Rect((endCurtain.x-endCurtain.width*0.5f)* Screen.width, (curtainTimer/curtainTime-1) * Screen.height, endCurtain.width * Screen.width, endCurtain.height * Screen.height);
+			} else if(curtainTimer > curtainTime*1.2f){
 				curtainDone = true;
 			} else {
-				menuAreaNormalized5 = new Rect((endCurtain.x-endCurtain.width*0.5f)* Screen.width, 0, endCurtain.width * Screen.width, endCurtain.height * Screen.height);
+				endCurtainNormalized = new Rect((endCurtain.x-endCurtain.width*0.5f)* Screen.width, 0, endCurtain.width * Screen.width, endCurtain.height * Screen.height);
 			}
-			timer2 += Time.deltaTime;
+			curtainTimer += Time.deltaTime;
 		}
 	}
 	
 	void OnGUI(){
 		// The gauge and Pause button are drawn only after the start delay and before death.
 		if (PlayerMove.PlayerStart && !DropMotion.dead) {
-			GUI.DrawTexture (menuAreaNormalized3, barTexture, ScaleMode.StretchToFill);
-			GUI.DrawTexture (menuAreaNormalized4, markerTexture, ScaleMode.StretchToFill);
+			GUI.DrawTexture (gaugeBarNormalized, barTexture, ScaleMode.StretchToFill);
+			GUI.DrawTexture (gaugeMarkerNormalized, markerTexture, ScaleMode.StretchToFill);
 			if (pauseScreen.Equals ("Game")) {
 				GUI.skin.button.fontSize = (int)(Screen.height*0.05f);
 				if (GUI.Button (new Rect (menuButtonNormalized), "Pause")) {
@@ -103,11 +103,11 @@ public class PauseButton : MonoBehaviour {
 				}
 			} else if (pauseScreen.Equals ("Pause")) {
 				GUI.skin.button.fontSize = (int)(Screen.height*0.1f);
-				if (GUI.Button (new Rect (menuAreaNormalized1), "Resume")) {
+				if (GUI.Button (new Rect (resumeButtonNormalized), "Resume")) {
 					pauseScreen = "Game";
 					Time.timeScale = 1;
 				}
-				if (GUI.Button (new Rect (menuAreaNormalized2), "Quit")) {
+				if (GUI.Button (new Rect (quitButtonNormalized), "Quit")) {
 					Application.LoadLevel ("Menu");
 				}
 			}
@@ -118,27 +118,27 @@ public class PauseButton : MonoBehaviour {
 		GUI.skin.box.fontSize = (int)(Screen.height*0.15f);
 		if (!curtainDone) {
 			GUI.skin.box.alignment = TextAnchor.MiddleCenter;
-			GUI.Box (menuAreaNormalized5, "Game Over");
+			GUI.Box (endCurtainNormalized, "Game Over");
 		} else {
 			GUI.skin.box.alignment = TextAnchor.UpperCenter;
-			GUI.Box (menuAreaNormalized5, "[Ads Here?]");
+			GUI.Box (endCurtainNormalized, "[Ads Here?]");
 		}
 		if (pauseScreen.Equals ("GameOver")) {
 			GUI.skin.button.fontSize = (int)(Screen.height*0.1f);
-			if (GUI.Button (new Rect (menuAreaNormalized1), "Play Again")) {
+			if (GUI.Button (new Rect (resumeButtonNormalized), "Play Again")) {
 				// The curtain froze time, so time must be restored before reloading.
 				Time.timeScale = 1;
 				Application.LoadLevel ("Main");
 			}
-			if (GUI.Button (new Rect (menuAreaNormalized2), "Quit")) {
+			if (GUI.Button (new Rect (quitButtonNormalized), "Quit")) {
 				Application.LoadLevel ("Menu");
 			}
 			GUI.skin.box.normal.background = defaultBackground;
 			GUI.skin.box.fontSize = (int)(Screen.height*0.05f);
 			GUI.skin.box.alignment = TextAnchor.LowerRight;
-			GUI.Box (menuAreaNormalized7, "Score: " + Scoring.score + "\nHigh Score: " + Scoring.highScore);
+			GUI.Box (scoreTextNormalized, "Score: " + Scoring.score + "\nHigh Score: " + Scoring.highScore);
 			GUI.skin.box.alignment = TextAnchor.LowerLeft;
-			GUI.Box (menuAreaNormalized6, "Time: " + (int)Scoring.time + " seconds" + "\nBest Time: " + (int)Scoring.bestTime + " seconds");
+			GUI.Box (timeTextNormalized, "Time: " + (int)Scoring.time + " seconds" + "\nBest Time: " + (int)Scoring.bestTime + " seconds");
 		}
 	}
 }
