@@ -95,7 +95,7 @@ public class PauseButton : MonoBehaviour {
 			GUI.DrawTexture (gaugeMarkerNormalized, markerTexture, ScaleMode.StretchToFill);
 			if (pauseScreen.Equals ("Game")) {
 				GUI.skin.button.fontSize = (int)(Screen.height*0.05f);
-				if (GUI.Button (new Rect (menuButtonNormalized), "Pause")) {
+				if (GUI.Button (menuButtonNormalized, "Pause")) {
 					// Pausing sets timeScale to 0, so Resume must set it back to 1 or play stays
 					// frozen.
 					Time.timeScale = 0;
@@ -103,11 +103,11 @@ public class PauseButton : MonoBehaviour {
 				}
 			} else if (pauseScreen.Equals ("Pause")) {
 				GUI.skin.button.fontSize = (int)(Screen.height*0.1f);
-				if (GUI.Button (new Rect (resumeButtonNormalized), "Resume")) {
+				if (GUI.Button (resumeButtonNormalized, "Resume")) {
 					pauseScreen = "Game";
 					Time.timeScale = 1;
 				}
-				if (GUI.Button (new Rect (quitButtonNormalized), "Quit")) {
+				if (GUI.Button (quitButtonNormalized, "Quit")) {
 					Application.LoadLevel ("Menu");
 				}
 			}
@@ -125,12 +125,12 @@ public class PauseButton : MonoBehaviour {
 		}
 		if (pauseScreen.Equals ("GameOver")) {
 			GUI.skin.button.fontSize = (int)(Screen.height*0.1f);
-			if (GUI.Button (new Rect (resumeButtonNormalized), "Play Again")) {
+			if (GUI.Button (resumeButtonNormalized, "Play Again")) {
 				// The curtain froze time, so time must be restored before reloading.
 				Time.timeScale = 1;
 				Application.LoadLevel ("Main");
 			}
-			if (GUI.Button (new Rect (quitButtonNormalized), "Quit")) {
+			if (GUI.Button (quitButtonNormalized, "Quit")) {
 				Application.LoadLevel ("Menu");
 			}
 			GUI.skin.box.normal.background = defaultBackground;
